@@ -87,12 +87,12 @@ public class SpawnTimer : MonoBehaviour {
             }
         }
 
-        else if (ghostTimer >= ghostRandom && ghostActive == true && theGhostObject.GetComponent<GhostAI>().volTimer == 0 && theGhost.GetComponent<Renderer>().IsVisibleFrom(Camera.main)== false)
+        else if (ghostTimer >= ghostRandom && ghostActive == true && theGhostObject.GetComponent<GhostAI_old>().volTimer == 0 && theGhost.GetComponent<Renderer>().IsVisibleFrom(Camera.main)== false)
         {
             foreach (Transform child in transform)
             {
                 child.gameObject.SetActive(false);
-                theGhostObject.GetComponent<GhostAI>().randomMoveSelected = false;
+                theGhostObject.GetComponent<GhostAI_old>().randomMoveSelected = false;
                 ghostActive = false;
                 ghostTimer = 0f;
                 ghostRandom = Random.Range(minLife,maxLife);
