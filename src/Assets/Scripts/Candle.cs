@@ -38,8 +38,8 @@ public class Candle : MonoBehaviour {
 
 	void OnGUI ()
 	{
-		//LIGHT A CANDLE IF ONE IS IN HAND AND NONE IS LIT
-		if (candleCount > 0 && !candleToggle)
+		//LIGHT A CANDLE IF ONE IS IN HAND AND NONE IS LIT - DRAWN AS THE MAP BUTTON IS
+		if (!RandomScare.inProgress && !GameObject.Find("Player").GetComponent<PlayerHealth>().dead && candleCount > 0 && !candleToggle)
 		{
 			if (GUI.Button(new Rect(Screen.width - 100, 100, 100, 100), "LIGHT CANDLE", candleButton) || Input.GetKey("c"))
 			{
