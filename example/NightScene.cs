@@ -24,7 +24,7 @@ public static class NightScene {
 		Box("Floor", level.transform, new Vector3(0, -0.05f, 0), new Vector3(200, 0.1f, 200), "CeilingFloor");
 		Box("Ceiling", level.transform, new Vector3(0, 4, 0), new Vector3(200, 0.1f, 200), "CeilingFloor");
 		//THE WALL THE MOVING PAINTING HANGS ON (BUILT BEFORE THE PLAYER SO THE PLAYER'S TRIGGER STAY COMES LAST)
-		Make("Wall", level.transform, new Vector3(80, 2, 36.2f), null).AddComponent<Collider>().transform.localScale = new Vector3(6, 4, 0.2f);
+		Make("Wall", level.transform, new Vector3(80, 2, 36.1f), null).AddComponent<Collider>().transform.localScale = new Vector3(6, 4, 0.4f);
 
 		Make("Respawn Point", level.transform, new Vector3(-3, 1, 0), "Respawn");
 		Make("Respawn Point", level.transform, new Vector3(3, 1, 0), "Respawn");
