@@ -126,7 +126,7 @@ public static class NightScene {
 		Pickup("lavendar diamond", artifact.transform, Vector3.zero);
 
 		//THE EXIT GOES TO A RANDOM EXIT POINT
-		GameObject exit = Box("stepladder-fbx", null, new Vector3(20, 1, -50), new Vector3(1, 3, 1), null);
+		GameObject exit = Box("stepladder-fbx", null, Vector3.zero, new Vector3(1, 3, 1), null);
 		exit.AddComponent<EndGame>();
 		exit.AddComponent<RandomExit>();
 		exit.AddComponent<Collider>().isTrigger = true;

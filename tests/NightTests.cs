@@ -116,6 +116,7 @@ public class NightTests {
 	{
 		Night.Start(1);
 		SpawnTimer spawnTimer = Night.Get<SpawnTimer>("Ghost Group");
+		Assert.Equal(Artifact.selectedItemSpawn.transform.position, GameObject.Find("lavendar diamond").transform.position);
 		Night.Go("lavendar diamond");
 		Night.Wait(1);
 		Assert.Equal(1, Pickup.artifactsFound);
