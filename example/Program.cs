@@ -36,7 +36,9 @@ public static class Program {
 			}
 		};
 		Random.InitState(System.Environment.TickCount);
+		//ONE FRAME LOADS THE NIGHT, THE NEXT WAKES IT
 		Application.LoadLevel("Night");
+		Engine.Step(frame);
 		Engine.Step(frame);
 
 		//PLAY THE COMMANDS UNTIL THE INPUT ENDS OR THE GAME GOES BACK TO THE MENU
