@@ -78,11 +78,11 @@ namespace UnityEngine
 		public string text = "";
 	}
 
+	//NOTHING IS DRAWN HERE
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class AnimationState

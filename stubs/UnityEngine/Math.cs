@@ -39,7 +39,6 @@ namespace UnityEngine
 			Vector3 d = b - a;
 			return d.magnitude <= maxStep ? b : a + d.normalized * maxStep;
 		}
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	// ROTATIONS: LEFT-HANDED, EULER ANGLES IN DEGREES APPLIED Z, THEN X, THEN Y AS UNITY DOES
