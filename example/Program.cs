@@ -154,30 +154,23 @@ public static class Program {
 	//THE STATUS LINE: TIME, NIGHT, HEALTH, COUNTS, CANDLE, MAP, GHOST, NOTE, WHAT THE GUI AND GAME OVER SCREEN SHOW, END
 	static string Status ()
 	{
-		GameObject player = GameObject.Find("Player");
-		GameObject light = GameObject.Find("Light");
-		GameObject notes = GameObject.Find("Notes");
-		GameObject exit = GameObject.Find("stepladder-fbx");
-		GameObject gameOver = GameObject.Find("Game Over");
-		PlayerHealth health = player == null ? null : player.GetComponent<PlayerHealth>();
-		Candle candle = light == null ? null : light.GetComponent<Candle>();
-		TextMesh note = notes == null ? null : notes.GetComponent<TextMesh>();
-		EndGame end = exit == null ? null : exit.GetComponent<EndGame>();
-
+		PlayerHealth health = Night<PlayerHealth>("Player");
 		List<string> over = new List<string>();
-		if (gameOver != null)
-		{
-			Texts(gameOver.transform, over);
-		}
+		Texts(GameObject.Find("Game Over").transform, over);
 
 		return string.Format(CultureInfo.InvariantCulture,
 			"t={0:F1} night={1} health={2} dead={3} gold={4}/{5} candles={6}/{7} pages={8}/{9} artifacts={10} inHand={11} lit={12} map={13} ghost={14} note=\"{15}\" gui=[{16}] gameOver=[{17}] end={18}",
-			Time.time, PlayerPrefs.GetInt("Nights"),
-			health == null ? "-" : health.health.ToString(), health != null && health.dead,
+			Time.time, PlayerPrefs.GetInt("Nights"), health.health, health.dead,
 			Pickup.goldFound, Pickup.goldTotal, Pickup.candlesFound, Pickup.candlesTotal, Pickup.notesFound, Pickup.notesTotal, Pickup.artifactsFound,
-			candle == null ? "-" : candle.candleCount.ToString(), Candle.candleToggle, MapCam.theMap, SpawnTimer.ghostActive,
-			note == null ? "" : OneLine(note.text), OneLine(string.Join(" | ", GUI.shown)), OneLine(string.Join(" | ", over)),
-			end != null && end.EndStatus);
+			Night<Candle>("Light").candleCount, Candle.candleToggle, MapCam.theMap, SpawnTimer.ghostActive,
+			OneLine(Night<TextMesh>("Notes").text), OneLine(string.Join(" | ", GUI.shown)), OneLine(string.Join(" | ", over)),
+			Night<EndGame>("stepladder-fbx").EndStatus);
+	}
+
+	//A COMPONENT OF THE NIGHT SCENE, WHICH STANDS WHENEVER A STATUS IS PRINTED
+	static T Night<T> (string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
 	}
 
 	//THE TEXTS OF THE ACTIVE TEXT COMPONENTS UNDER AN OBJECT
