@@ -419,6 +419,9 @@ public class EnemyTests {
 		Night.Wait(2.1f);
 		Assert.Equal(home, P.position);
 		Assert.False(RandomScare.inProgress);
+		Put(P, 80, 28);
+		Night.Wait(2.1f);
+		Assert.Equal(28, P.position.z);
 	}
 
 	//JOB 10: THE HELL SCARE TURNS THE LEVEL TO HELL, THEN BACK

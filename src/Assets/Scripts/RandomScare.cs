@@ -296,6 +296,7 @@ public class RandomScare : MonoBehaviour
                 Camera.main.GetComponent<AudioSource>().mute = false;
                 GetComponent<AudioSource>().PlayOneShot(breathing, 1.0f);
                 inProgress = false;
+                yield break;
             }
             yield return null;
         }
