@@ -390,6 +390,19 @@ public class EnemyTests {
 		Assert.False(RandomScare.inProgress);
 	}
 
+	//JOB 10: A NIGHT LEFT BY THE EXIT DURING A BLACKOUT LEAVES NO SCARE RUNNING, SO THE NEXT NIGHT SHOWS ITS MAP BUTTON
+	[Fact]
+	public void ANightLeftInABlackoutLeavesNoScareRunning ()
+	{
+		Scare(1);
+		Night.Get<EndGame>("stepladder-fbx").locked = false;
+		Night.Go("stepladder-fbx");
+		Night.Wait(2);
+		Assert.Equal(3, PlayerPrefs.GetInt("Nights"));
+		Assert.False(RandomScare.inProgress);
+		Assert.Contains("VIEW MAP", GUI.shown);
+	}
+
 	//JOB 10: THE JUMP SCARE SHOWS ITS BODY AND STRIKES 25
 	[Fact]
 	public void TheJumpScareStrikes ()

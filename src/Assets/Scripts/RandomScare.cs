@@ -40,6 +40,7 @@ public class RandomScare : MonoBehaviour
 
     void Start()
     {
+        inProgress = false;
         spawnScare = GameObject.Find("spawnScare");
         thePlayer = GameObject.Find("Capsule");
         theLevel = GameObject.FindGameObjectWithTag("Level");
