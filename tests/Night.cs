@@ -24,7 +24,6 @@ public static class Night {
 		Input.keys.Clear();
 		Input.axes.Clear();
 		Pickup.goldFound = Pickup.candlesFound = Pickup.notesFound = Pickup.artifactsFound = 0;
-		RandomScare.inProgress = false;
 		MapCam.theMap = false;
 		SpawnTimer.ghostActive = false;
 		Application.levels = new string[] { "Menu", "Night" };
