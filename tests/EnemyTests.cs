@@ -1,4 +1,4 @@
-// THE ENEMIES' JOBS: GHOST, GIRL, STATUES, PAINTINGS, RANDOM SCARES, HELL
+// THE ENEMIES: GHOST, GIRL, STATUES, PAINTINGS, RANDOM SCARES, HELL
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -46,7 +46,7 @@ public class EnemyTests {
 		return ai;
 	}
 
-	//JOB 6: AT ITS TIME THE GHOST COMES OUT ON AN "EnemySpawn" POINT
+	//AT ITS TIME THE GHOST COMES OUT ON AN "EnemySpawn" POINT
 	[Fact]
 	public void TheGhostComesOnAnEnemySpawn ()
 	{
@@ -74,7 +74,7 @@ public class EnemyTests {
 		Assert.True(SpawnTimer.ghostActive);
 	}
 
-	//JOB 6: THE GHOST LEAVES WHEN CALM AND UNSEEN; NOT WHILE SEEN OR STILL LOUD
+	//THE GHOST LEAVES WHEN CALM AND UNSEEN; NOT WHILE SEEN OR STILL LOUD
 	[Theory]
 	[InlineData(-30, 0, false)]
 	[InlineData(30, 0, true)]
@@ -91,7 +91,7 @@ public class EnemyTests {
 		Assert.Equal(stays, ai.transform.parent.gameObject.activeSelf);
 	}
 
-	//JOB 6: THE GHOST SEES THE PLAYER AND CHASES
+	//THE GHOST SEES THE PLAYER AND CHASES
 	[Fact]
 	public void TheGhostSeesAndChases ()
 	{
@@ -102,7 +102,7 @@ public class EnemyTests {
 		Assert.True(Vector3.Distance(ai.transform.position, P.position) < 19);
 	}
 
-	//JOB 6: SEEN LONG ENOUGH THE GHOST RAGES AND RUNS
+	//SEEN LONG ENOUGH THE GHOST RAGES AND RUNS
 	[Fact]
 	public void TheGhostRages ()
 	{
@@ -126,7 +126,7 @@ public class EnemyTests {
 		Assert.Equal(health, Night.Player.health);
 	}
 
-	//JOB 6: AT A SHUT DOOR THE CALM GHOST OPENS IT, THE CHASING GHOST KNOCKS
+	//AT A SHUT DOOR THE CALM GHOST OPENS IT, THE CHASING GHOST KNOCKS
 	[Theory]
 	[InlineData(false, "OpenDoor")]
 	[InlineData(true, "DoorKnock")]
@@ -161,7 +161,7 @@ public class EnemyTests {
 		Put(GameObject.Find("Girl(Clone)").transform, P.position.x, P.position.z + dz);
 	}
 
-	//JOB 7: THE GIRL COMES AFTER 30 TO 60 S ON A "GirlSpawn" POINT
+	//THE GIRL COMES AFTER 30 TO 60 S ON A "GirlSpawn" POINT
 	[Fact]
 	public void TheGirlComesOnAGirlSpawn ()
 	{
@@ -172,7 +172,7 @@ public class EnemyTests {
 		Assert.True(OnA("GirlSpawn", GameObject.Find("Girl(Clone)").transform.position));
 	}
 
-	//JOB 7: SEEN NEAR, THE GIRL FLASHES, SHAKES AND STRIKES; FAR, ONLY CRIES; THEN SHE FADES AWAY
+	//SEEN NEAR, THE GIRL FLASHES, SHAKES AND STRIKES; FAR, ONLY CRIES; THEN SHE FADES AWAY
 	[Theory]
 	[InlineData(4, true)]
 	[InlineData(15, false)]
@@ -190,7 +190,7 @@ public class EnemyTests {
 		Assert.Null(GameObject.Find("Girl(Clone)"));
 	}
 
-	//JOB 7: UNSHOCKED, THE GIRL IS REMOVED 20 M AWAY
+	//UNSHOCKED, THE GIRL IS REMOVED 20 M AWAY
 	[Fact]
 	public void TheGirlIsRemovedWhenFar ()
 	{
@@ -235,7 +235,7 @@ public class EnemyTests {
 		return s;
 	}
 
-	//JOB 8: A STATUE MOVES ONLY WHILE UNSEEN AND STRIKES NEAR
+	//A STATUE MOVES ONLY WHILE UNSEEN AND STRIKES NEAR
 	[Theory]
 	[InlineData("Statue", "Statue Spot")]
 	[InlineData("Old Statue", "Old Statue Spot")]
@@ -254,7 +254,7 @@ public class EnemyTests {
 		Assert.Equal(50, Night.Player.health);
 	}
 
-	//JOB 8: A DUMMY STATUE COLLAPSES WHEN WATCHED CLOSE
+	//A DUMMY STATUE COLLAPSES WHEN WATCHED CLOSE
 	[Fact]
 	public void ADummyStatueCollapses ()
 	{
@@ -267,7 +267,7 @@ public class EnemyTests {
 		Assert.False(s.transform.Find("Border").GetComponent<Collider>().enabled);
 	}
 
-	//JOB 8: A STATUE GOES HOME ONCE THE PLAYER IS 30 M AWAY
+	//A STATUE GOES HOME ONCE THE PLAYER IS 30 M AWAY
 	[Fact]
 	public void AStatueGoesHomeWhenFar ()
 	{
@@ -278,7 +278,7 @@ public class EnemyTests {
 		Assert.Equal(home, s.position);
 	}
 
-	//JOB 9: FROM NIGHT 3 THE PAINTING WATCHED 5 S WITHIN 4 M OPENS ITS EYE AND STRIKES
+	//FROM NIGHT 3 THE PAINTING WATCHED 5 S WITHIN 4 M OPENS ITS EYE AND STRIKES
 	[Theory]
 	[InlineData(3, 0, true)]
 	[InlineData(2, 0, false)]
@@ -297,7 +297,7 @@ public class EnemyTests {
 		Assert.Equal(opens ? 0 : 100, Night.Player.health);
 	}
 
-	//JOB 9: THE MOVING PAINTING SLIDES AWAY WHILE UNSEEN AND SCREAMS WHEN SEEN AGAIN
+	//THE MOVING PAINTING SLIDES AWAY WHILE UNSEEN AND SCREAMS WHEN SEEN AGAIN
 	[Fact]
 	public void ThePaintingSlidesAwayUnseen ()
 	{
@@ -332,7 +332,7 @@ public class EnemyTests {
 		Night.Key("c");
 	}
 
-	//JOB 10: AT 60 S A SCARE BLACKS OUT THE VIEW, ONLY WHILE A CANDLE BURNS NOT ENDING
+	//AT 60 S A SCARE BLACKS OUT THE VIEW, ONLY WHILE A CANDLE BURNS NOT ENDING
 	[Theory]
 	[InlineData(0, false)]
 	[InlineData(65, false)]
@@ -375,7 +375,7 @@ public class EnemyTests {
 		Assert.Equal(0.02f, Camera.main.farClipPlane);
 	}
 
-	//JOB 10: THE BLOWN CANDLE, CREEPY SOUND AND FOOTSTEPS SCARES BLACK OUT, THEN LIGHT COMES BACK
+	//THE BLOWN CANDLE, CREEPY SOUND AND FOOTSTEPS SCARES BLACK OUT, THEN LIGHT COMES BACK
 	[Theory]
 	[InlineData(1, 5)]
 	[InlineData(2, 8)]
@@ -390,7 +390,7 @@ public class EnemyTests {
 		Assert.False(RandomScare.inProgress);
 	}
 
-	//JOB 10: A NIGHT LEFT BY THE EXIT DURING A BLACKOUT LEAVES NO SCARE RUNNING, SO THE NEXT NIGHT SHOWS ITS MAP BUTTON
+	//A NIGHT LEFT BY THE EXIT DURING A BLACKOUT LEAVES NO SCARE RUNNING, SO THE NEXT NIGHT SHOWS ITS MAP BUTTON
 	[Fact]
 	public void ANightLeftInABlackoutLeavesNoScareRunning ()
 	{
@@ -403,7 +403,7 @@ public class EnemyTests {
 		Assert.Contains("VIEW MAP", GUI.shown);
 	}
 
-	//JOB 10: THE JUMP SCARE SHOWS ITS BODY AND STRIKES 25
+	//THE JUMP SCARE SHOWS ITS BODY AND STRIKES 25
 	[Fact]
 	public void TheJumpScareStrikes ()
 	{
@@ -417,7 +417,7 @@ public class EnemyTests {
 		Assert.False(body.enabled);
 	}
 
-	//JOB 10: THE TELEPORT SCARE TAKES THE PLAYER AWAY AND BACK ONCE WITHIN 6 M OF THE GIRL'S CRY
+	//THE TELEPORT SCARE TAKES THE PLAYER AWAY AND BACK ONCE WITHIN 6 M OF THE GIRL'S CRY
 	[Fact]
 	public void TheTeleportScareTakesThePlayerAndBack ()
 	{
@@ -437,7 +437,7 @@ public class EnemyTests {
 		Assert.Equal(28, P.position.z);
 	}
 
-	//JOB 10: THE HELL SCARE TURNS THE LEVEL TO HELL, THEN BACK
+	//THE HELL SCARE TURNS THE LEVEL TO HELL, THEN BACK
 	[Fact]
 	public void TheHellScareTurnsToHellAndBack ()
 	{
@@ -448,7 +448,7 @@ public class EnemyTests {
 		Assert.Equal("0 4 2", Mats());
 	}
 
-	//JOB 11: EACH NIGHT'S HELL: NONE, SEMI FROM NIGHT 3, FULL FROM NIGHT 6
+	//EACH NIGHT'S HELL: NONE, SEMI FROM NIGHT 3, FULL FROM NIGHT 6
 	[Theory]
 	[InlineData(2, "-1 -1 -1")]
 	[InlineData(3, "6 4 2")]

@@ -1,4 +1,4 @@
-// THE PLAYER'S JOBS: NOTES, PICKUPS, ARTIFACT AND EXIT, HEALTH, CANDLE, MAP, LEVEL RANDOMISING, CAMERA, MESHES
+// THE PLAYER'S NIGHT: NOTES, PICKUPS, ARTIFACT AND EXIT, HEALTH, CANDLE, MAP, LEVEL RANDOMISING, CAMERA, MESHES
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -11,7 +11,7 @@ public class NightTests {
 		return Object.FindObjectsOfType(typeof(Pickup)).Count(p => p.name == name);
 	}
 
-	//JOB 1: THE NIGHT TITLE FIRST, THEN A PAGE ADDS ONE OF THAT NIGHT'S NOTES
+	//THE NIGHT TITLE FIRST, THEN A PAGE ADDS ONE OF THAT NIGHT'S NOTES
 	[Fact]
 	public void NotesShowTheNightThenAPagesNote ()
 	{
@@ -57,7 +57,7 @@ public class NightTests {
 		Assert.Equal(35, notes.foundNotes.Count);
 	}
 
-	//JOB 2: WALKING ONTO GOLD, A CANDLE AND A PAGE TAKES EACH
+	//WALKING ONTO GOLD, A CANDLE AND A PAGE TAKES EACH
 	[Fact]
 	public void PickupsAreTaken ()
 	{
@@ -110,7 +110,7 @@ public class NightTests {
 		Assert.Equal(2 - removed, Pickup.notesTotal);
 	}
 
-	//JOB 3: THE ARTIFACT UNLOCKS THE EXIT AND BRINGS THE GHOST SOONER; THE EXIT THEN STARTS THE NEXT NIGHT
+	//THE ARTIFACT UNLOCKS THE EXIT AND BRINGS THE GHOST SOONER; THE EXIT THEN STARTS THE NEXT NIGHT
 	[Fact]
 	public void TheArtifactOpensTheExitToTheNextNight ()
 	{
@@ -143,7 +143,7 @@ public class NightTests {
 		Assert.Equal(1, AudioListener.volume);
 	}
 
-	//JOB 4: AN ATTACK HURTS, SHAKES AND FLASHES, THEN NONE FOR 3 SECONDS; HEALING ONLY AFTER 10
+	//AN ATTACK HURTS, SHAKES AND FLASHES, THEN NONE FOR 3 SECONDS; HEALING ONLY AFTER 10
 	[Fact]
 	public void AttacksAreGuardedAndHealthRegenerates ()
 	{
@@ -205,7 +205,7 @@ public class NightTests {
 		Assert.Equal(healthAfter, Night.Player.health);
 	}
 
-	//JOB 5: A CANDLE IN HAND IS LIT WITH "c", BURNS 60 SECONDS, ENDS IN ITS LAST 10, THEN GOES OUT
+	//A CANDLE IN HAND IS LIT WITH "c", BURNS 60 SECONDS, ENDS IN ITS LAST 10, THEN GOES OUT
 	[Fact]
 	public void ACandleLightsBurnsAndEnds ()
 	{
@@ -226,7 +226,7 @@ public class NightTests {
 		Assert.False(Candle.candleToggle || Candle.candleEnding || candle.GetComponent<Light>().enabled);
 	}
 
-	//JOB 12: "m" OPENS THE MAP AND PAUSES TIME; "space" CLOSES IT
+	//"m" OPENS THE MAP AND PAUSES TIME; "space" CLOSES IT
 	[Fact]
 	public void TheMapPausesTime ()
 	{
@@ -241,7 +241,7 @@ public class NightTests {
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	//JOB 13: THE EXIT, THE PLAYER AND THE RANDOM GOLD BAR ARE PLACED AT RANDOM
+	//THE EXIT, THE PLAYER AND THE RANDOM GOLD BAR ARE PLACED AT RANDOM
 	[Theory]
 	[InlineData(1)]
 	[InlineData(2)]
@@ -278,7 +278,7 @@ public class NightTests {
 		}
 	}
 
-	//JOB 14: THE MOUSE TURNS THE CAMERA, LOOKING UP AND DOWN NO FURTHER THAN 60 DEGREES
+	//THE MOUSE TURNS THE CAMERA, LOOKING UP AND DOWN NO FURTHER THAN 60 DEGREES
 	[Fact]
 	public void MouseLookTurnsWithinLimits ()
 	{
@@ -292,7 +292,7 @@ public class NightTests {
 		Assert.Equal(300, camera.localEulerAngles.x, 1);
 	}
 
-	//JOB 14: A SHAKE MOVES THE CAMERA, THEN IT SETTLES BACK
+	//A SHAKE MOVES THE CAMERA, THEN IT SETTLES BACK
 	[Fact]
 	public void ShakeSettles ()
 	{
@@ -308,7 +308,7 @@ public class NightTests {
 		Assert.True(camera.GetComponent<Animation>().enabled);
 	}
 
-	//JOB 15: THE CHILD MESHES MERGE INTO ONE SKINNED MESH; THE FOG'S ALPHA IS SET AND ITS TEXTURE SCROLLS
+	//THE CHILD MESHES MERGE INTO ONE SKINNED MESH; THE FOG'S ALPHA IS SET AND ITS TEXTURE SCROLLS
 	[Fact]
 	public void MeshesMergeAndFogScrolls ()
 	{
