@@ -11,7 +11,7 @@ public class Pickup : MonoBehaviour {
 	public GameObject notes;
 
 	public static int goldFound, candlesFound, notesFound, artifactsFound;
-	private ItemsTotal itemstotalJS;
+	private ItemsTotal itemsTotal;
 	public static int goldTotal, candlesTotal, notesTotal;
 
 	protected GameObject artifact;
@@ -33,7 +33,7 @@ public class Pickup : MonoBehaviour {
 		ladder = GameObject.Find("stepladder-fbx");
 
 		//DECIDE IF WE SHOULD COMPENSATE FOR ARTIFACT OR LADDER BEING ON TOP OF PICKUPS
-		itemstotalJS = GameObject.Find("Game Manager").GetComponent<ItemsTotal>();
+		itemsTotal = GameObject.Find("Game Manager").GetComponent<ItemsTotal>();
 
 		if (transform.position.x == Artifact.selectedItemSpawn.transform.position.x)
 		{
@@ -44,24 +44,24 @@ public class Pickup : MonoBehaviour {
 				//UPDATE TOTALS AFTER DELETION
 				if(GetComponent<Collider>().name == "Paper")
 				{
-					itemstotalJS.notes --;
+					itemsTotal.notes --;
 				}
 				if(GetComponent<Collider>().name == "Goldbar")
 				{
-					itemstotalJS.gold --;
+					itemsTotal.gold --;
 				}
 				if(GetComponent<Collider>().name == "Candle")
 				{
-					itemstotalJS.candles --;
+					itemsTotal.candles --;
 				}
 				
 				Destroy(transform.gameObject);
 			}
 		}
 		//UPDATE THE GLOBAL STATIC PICKUP NAMES FROM ITEM TOTALS CLASS
-		goldTotal = itemstotalJS.gold;
-		candlesTotal = itemstotalJS.candles;
-		notesTotal = itemstotalJS.notes;
+		goldTotal = itemsTotal.gold;
+		candlesTotal = itemsTotal.candles;
+		notesTotal = itemsTotal.notes;
 	}
 
 	void Update () 

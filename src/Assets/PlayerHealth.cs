@@ -14,7 +14,7 @@ public class PlayerHealth : MonoBehaviour
 	protected GameObject theGhost;
 
 	protected GameObject theExit;
-	private TakeDamage TakeDamagejs;
+	private TakeDamage takeDamage;
 	public bool dead;
 	public GUIStyle goldBar;
 	public float healthTimer;
