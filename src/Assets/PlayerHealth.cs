@@ -135,7 +135,7 @@ public class PlayerHealth : MonoBehaviour
 					if(result == ShowResult.Finished)
 					{
 						PlayerPrefs.SetInt("Nights", tempNight);
-						ReturnToMenu();
+						ReloadLevel();
 					}
 				}
 			});
@@ -227,7 +227,7 @@ public class PlayerHealth : MonoBehaviour
 	}
 
     //RELOADS THE CURRENT LEVEL WITH THE COUNTS RESET
-    void ReturnToMenu()
+    void ReloadLevel()
     {
 		//START GAME WITH DEFAULT ARTIFACT COUNT ETC
 		Pickup.goldFound = 0;
