@@ -267,13 +267,17 @@ public class EnemyTests {
 		Assert.False(s.transform.Find("Border").GetComponent<Collider>().enabled);
 	}
 
-	//A STATUE GOES HOME ONCE THE PLAYER IS 30 M AWAY
+	//A STATUE LOSES SIGHT OF THE PLAYER 20 M AWAY AND GOES HOME ONCE THE PLAYER IS 30 M AWAY
 	[Fact]
 	public void AStatueGoesHomeWhenFar ()
 	{
 		Night.Start(1);
 		Vector3 home = GameObject.Find("Statue").transform.position;
 		Transform s = Stir("Statue", "Statue Spot");
+		Put(P, s.position.x + 25, s.position.z);
+		Look(90);
+		Night.Wait(10);
+		Assert.True(Vector3.Distance(s.position, P.position) > 20);
 		Night.Go("Respawn Point");
 		Assert.Equal(home, s.position);
 	}
@@ -366,10 +370,10 @@ public class EnemyTests {
 	}
 
 	//NIGHT 2 WITH ONE SCARE LEFT, A LONG CANDLE LIT, 60 S ON: THE SCARE BEGINS
-	static void Scare (int scare)
+	static void Scare (params int[] scares)
 	{
 		Night.Start(2);
-		Night.Get<RandomScare>("Scares").scareList = new System.Collections.Generic.List<int> { scare };
+		Night.Get<RandomScare>("Scares").scareList = new System.Collections.Generic.List<int>(scares);
 		Burn(200);
 		Night.Wait(60.1f);
 		Assert.Equal(0.02f, Camera.main.farClipPlane);
@@ -437,15 +441,16 @@ public class EnemyTests {
 		Assert.Equal(28, P.position.z);
 	}
 
-	//THE HELL SCARE TURNS THE LEVEL TO HELL, THEN BACK
+	//THE HELL SCARE TURNS THE LEVEL TO HELL, THEN BACK, AND TAKES ALL ITS CHOICES OFF THE LIST
 	[Fact]
 	public void TheHellScareTurnsToHellAndBack ()
 	{
-		Scare(6);
+		Scare(6, 9);
 		Night.Wait(5);
 		Assert.Equal("1 5 3", Mats());
 		Night.Wait(4.4f);
 		Assert.Equal("0 4 2", Mats());
+		Assert.Empty(Night.Get<RandomScare>("Scares").scareList);
 	}
 
 	//EACH NIGHT'S HELL: NONE, SEMI FROM NIGHT 3, FULL FROM NIGHT 6
@@ -462,8 +467,8 @@ public class EnemyTests {
 
 	//HELL RULE: HELL MODE OFF GOES BACK TO EACH NIGHT'S OWN MATERIALS
 	[Theory]
-	[InlineData(3, "0 4 2")]
-	[InlineData(4, "6 4 2")]
+	[InlineData(2, "0 4 2")]
+	[InlineData(3, "6 4 2")]
 	[InlineData(7, "1 5 3")]
 	public void HellModeOffGoesBackToTheNights (int night, string materials)
 	{

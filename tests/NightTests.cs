@@ -188,17 +188,20 @@ public class NightTests {
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
-	//HEALTH RULE: RETRY REPLAYS THE NIGHT ONLY AFTER A WATCHED AD
+	//HEALTH RULE: RETRY REPLAYS THE NIGHT ONLY AFTER A WATCHED AD, OFFERED ONLY WHILE ONE IS READY
 	[Theory]
 	[InlineData(false, 1, 0)]
 	[InlineData(true, 4, 100)]
 	public void RetryNeedsAWatchedAd (bool adReady, int nightAfter, int healthAfter)
 	{
 		Night.Start(4);
+		Advertisement.adReady = true;
+		Night.Wait(0.1f);
 		Advertisement.adReady = adReady;
 		Night.Player.Attack(100);
 		Night.Wait(11);
 		Assert.Equal(adReady, GameObject.Find("Game Over").transform.Find("Retry").gameObject.activeSelf);
+		Assert.Equal(adReady, GameObject.Find("Game Over").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text.EndsWith("Night 4?"));
 		Night.Player.retryNight();
 		Night.Wait(0.1f);
 		Assert.Equal(nightAfter, PlayerPrefs.GetInt("Nights"));

@@ -60,10 +60,7 @@ public class PlayerHealth : MonoBehaviour
 		}
 
 		//UPDATE GAME OVER MENU WHEN ADVERT READY
-		if (Advertisement.IsReady("rewardedVideo"))
-		{
-			advertReady = true;
-		}
+		advertReady = Advertisement.IsReady("rewardedVideo");
 
 		if(dead && AudioListener.volume <= 0)
 		{

@@ -170,7 +170,7 @@ public class RandomScare : MonoBehaviour
 
                     if (scareChoice >= 6 && hellComplete == false)
                     {
-                        scareList.RemoveAt(scarePos);
+                        scareList.RemoveAll(choice => choice >= 6);
                         hellComplete = true;
                         StartCoroutine(hellScare());
                     }

@@ -78,6 +78,7 @@ public class StatueAI : MonoBehaviour {
         else
         {
             theStatue.GetComponent<Camera>().enabled = false;
+            visibleStatue = false;
         }
 
 
