@@ -369,7 +369,7 @@ public class EnemyTests {
 		Assert.Equal(Enumerable.Range(first, last - first + 1), Night.Get<RandomScare>("Scares").scareList);
 	}
 
-	//NIGHT 2 WITH ONE SCARE LEFT, A LONG CANDLE LIT, 60 S ON: THE SCARE BEGINS
+	//NIGHT 2 WITH ONLY THE GIVEN SCARES LEFT, A LONG CANDLE LIT, 60 S ON: ONE OF THEM BEGINS
 	static void Scare (params int[] scares)
 	{
 		Night.Start(2);
